@@ -1,4 +1,5 @@
 using System;
+using Velravex.Encryption.Libsodium;
 
 namespace Velravex.Noise
 {

@@ -1,34 +1,29 @@
-using Refit;
 using System.Threading.Tasks;
+using Refit;
 
 namespace Velravex.WebServices.EmailMasking
 {
     /// <summary>
-    /// Refit interface for the user's real e-mail addresses.
+    /// Manages the user's own email addresses, as opposed to masked ones.
     /// </summary>
     public interface IEmailService
     {
-        [Get("/user/em/email/list")]
+        [Get("/api/v1/emails")]
         Task<GetUserEmailsResult> GetUserEmailsAsync();
 
-        /// <summary>
-        /// The email_id is sent as a query parameter, not as a route segment.
-        /// </summary>
-        [Get("/user/em/email/info")]
+        [Get("/api/v1/emails/{email_id}")]
         Task<GetEmailInfoResult> GetEmailInfoAsync(string email_id);
 
-        [Post("/user/em/email/create")]
-        Task<CreateEmailResult> CreateEmailAsync(ConnectAccountRequest email);
-        
+        [Post("/api/v1/emails")]
+        Task<CreateEmailResult> CreateEmailAsync([Body] ConnectAccountRequest email);
+
+        [Put("/api/v1/emails/{email_id}")]
+        Task<Response> UpdateEmailAsync(string email_id, [Body] UpdateEmailRequest email);
+
         /// <summary>
-        /// The email_id is sent as a query parameter and the new address as the body.
+        /// Returns a bare Task, so no response body is read.
         /// </summary>
-        [Patch("/user/em/email/update")]
-        Task<Response> UpdateEmailAsync(string email_id, UpdateEmailRequest email);
-
-
-        [Delete("/user/em/email/delete")]
+        [Delete("/api/v1/emails/{email_id}")]
         Task DeleteEmailAsync(string email_id);
-
     }
 }

@@ -1,5 +1,5 @@
-using Refit;
 using System.Threading.Tasks;
+using Refit;
 
 namespace Velravex.WebServices.Newsletter
 {
@@ -9,9 +9,9 @@ namespace Velravex.WebServices.Newsletter
     public interface INewsletterService
     {
         /// <summary>
-        /// The applicationType is sent as a query parameter.
+        /// The Application-Type header defaults to "velravex"; other callers pass their own value.
         /// </summary>
-        [Patch("/user/newsletter")]
-        Task<Response> UpdateAsync(UpdateNewsletterInfo profileInfo, string applicationType);
+        [Patch("/api/v1/newsletter/subscription")]
+        Task<Response> UpdateAsync([Body] UpdateNewsletterInfo profileInfo, [Header("Application-Type")]string applicationType = "velravex");
     }
 }

@@ -1,5 +1,5 @@
-using System.Threading.Tasks;
 using Refit;
+using System.Threading.Tasks;
 
 namespace Velravex.WebServices.Payment
 {
@@ -9,9 +9,10 @@ namespace Velravex.WebServices.Payment
     public interface IPaymentService
     {
         /// <summary>
-        /// The deviceId is sent as a query parameter.
+        /// deviceId is bound into the query string; the default empty string still sends device_id
+        /// with no value.
         /// </summary>
-        [Get("/user/buy")]
-        Task<GetBuynowUrlResponse> RequestBuynowUrlAsync(string deviceId);
+        [Post("/api/v1/payment/buynowurl?device_id={deviceId}")]
+        Task<GetBuynowUrlResponse> RequestBuynowUrlAsync(string deviceId = "");
     }
 }

@@ -1,59 +1,62 @@
 using Velravex.WebServices.Profile.Models;
 using Refit;
 using System.Threading.Tasks;
-using Velravex.WebServices.EmailMasking;
 
 namespace Velravex.WebServices.Profile
 {
     /// <summary>
-    /// Refit interface for the user profile endpoints. Refit sends parameters without a path
-    /// placeholder or body attribute as query strings, and complex types as JSON bodies.
+    /// Refit interface for the user profile endpoints.
+    /// The partner parameter is sent as a query value and dropped when null.
     /// </summary>
     public interface IProfileService
     {
-        [Get("/user/profile")]
-        Task<GetProfileResponse> GetProfileAsync(string partnerId);
+        [Get("/api/v1/auth/profile")]
+        Task<GetProfileResponse> GetProfileAsync([AliasAs("partner")]string partnerId = null);
 
         /// <summary>
+        /// UpdateInfoBase is serialized as given in the request body.
         /// The body type is the base class, so any UpdateInfoBase subclass can be sent as a partial
         /// profile patch.
         /// </summary>
-        [Patch("/user/profile")]
-        Task<Response> UpdateAsync(UpdateInfoBase profileInfo, string applicationType);
+        [Patch("/api/v1/auth/profile")]
+        Task<Response> UpdateAsync([Body] UpdateInfoBase profileInfo, [Header("Application-Type")] string applicationType = "velravex");
 
-        [Delete("/user/remove")]
+        [Delete("/api/v1/auth/user")]
         Task DeleteCurrentUser();
 
-        [Post("/user/cm/client-token")]
+        [Get("/api/v1/auth/ccm/token")]
         Task<CCMTokenResponse> GetCreditCardMaskingClientTokenAsync();
 
-        [Get("/user/opendata/keys")]
+        [Get("/api/v1/public/config")]
         Task<EncryptionLimitsResponse> GetEncryptionConfig();
 
         /// <summary>
-        /// POST stores new keys and PUT replaces existing ones, both with the same body type.
+        /// POST saves the keys the first time; the PUT below replaces existing keys on the same
+        /// route.
         /// </summary>
-        [Post("/user/opendata/keys")]
-        Task<SaveEncryptionKeysResponse> SaveEncryptionKeysAsync(EncryptionKeysInfo key);
+        [Post("/api/v1/auth/profile/encryption-keys")]
+        Task<SaveEncryptionKeysResponse> SaveEncryptionKeysAsync([Body]EncryptionKeysInfo key);
 
-        [Put("/user/opendata/keys")]
-        Task<SaveEncryptionKeysResponse> UpdateEncryptionKeysAsync(EncryptionKeysInfo key);
+        [Put("/api/v1/auth/profile/encryption-keys")]
+        Task<SaveEncryptionKeysResponse> UpdateEncryptionKeysAsync([Body]EncryptionKeysInfo key);
 
-
-        [Get("/user/global-signout")]
+        [Post("/api/v1/auth/user/signout")]
         Task GlobalSignOutAsync();
 
         /// <summary>
         /// The password hint reuses the key-save response type.
         /// </summary>
-        [Post("/user/hint")]
-        Task<SaveEncryptionKeysResponse> SavePasswordHintAsync(PasswordHint hint);
+        [Put("/api/v1/auth/master-password-hint")]
+        Task<SaveEncryptionKeysResponse> SavePasswordHintAsync([Body]PasswordHint hint);
 
-        [Post("/user/hint-reminder")]
-        Task<Response> HintReminder(ConnectAccountRequest email);
+        /// <summary>
+        /// Public route: the email travels in the body as a ConnectAccountRequest from
+        /// EmailMasking.
+        /// </summary>
+        [Post("/api/v1/public/hint-reminder")]
+        Task<Response> HintReminder([Body]EmailMasking.ConnectAccountRequest email);
 
-        [Post("/user/reset")]
+        [Post("/api/v1/auth/user/reset")]
         Task<Response> ResetUserProfile();
-
     }
 }

@@ -5,13 +5,11 @@ namespace Velravex.WebServices.Profile
 {
     /// <summary>
     /// Refit interface for the payment provider's ephemeral key endpoint.
+    /// Ephemeral keys are generated on the server from the given params.
     /// </summary>
     public interface IStripeEphemeralKeyService
     {
-        /// <summary>
-        /// The request is sent form-encoded rather than as JSON.
-        /// </summary>
-        [Post("/ephemeral_keys")]
-        public Task<CreateEphemeralKeyResponse> GenerateKeyAsync([Body(BodySerializationMethod.UrlEncoded)] GenerateKeyParams request);
+        [Post("/api/v1/auth/stripe/ephemeral-keys")]
+        Task<CreateEphemeralKeyResponse> GenerateKeyAsync([Body] GenerateKeyParams request);
     }
 }

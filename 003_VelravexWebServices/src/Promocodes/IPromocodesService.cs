@@ -1,12 +1,14 @@
-using Refit;
 using System.Threading.Tasks;
-using Velravex.WebServices;
+using Refit;
 
 namespace Velravex.WebServices.Promocodes
 {
-   public interface IPromocodesService
-   {
-      [Post("/api/v2/usercodes/activate/promotional")]
-      Task<Response> ActivateCodeAsync(string code, string userIdentity);
-   }
+    /// <summary>
+    /// The code goes into the path; the caller identity goes in X-User-Identity.
+    /// </summary>
+    public interface IPromocodesService
+    {
+        [Post("/api/v1/promocode/{code}")]
+        Task<Response> ActivateCodeAsync(string code, [Header("X-User-Identity")]string userIdentity);
+    }
 }

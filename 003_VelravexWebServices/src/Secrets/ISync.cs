@@ -167,30 +167,3 @@ namespace Velravex.WebServices.Secrets
       public int RevisionNumber { get; set; }
    }
 }
-
-namespace Velravex.WebServices.Secrets
-{
-   public interface ISyncEndpoint
-   {
-      [Get("/api/sync/get_items")]
-      Task<PullSecretsResult> PullSecretsAsync(int since);
-
-      [Post("/api/sync/put_item")]
-      Task<PushSecretResult> PushSecretAsync(PushSecretInfo secret);
-
-      [Post("/api/sync/delete_item")]
-      Task<DeleteSecretResult> DeleteSecretAsync(string secretId, CurrentRevisionInfo info);
-
-      [Post("/api/sync/patch_item")]
-      Task<PatchSecretResult> UpdateSecretAsync(string secretId, PatchSecretInfo secret);
-
-      [Post("/api/sync/bulk_put_item")]
-      Task<BulkResponse> BulkPushSecrets(BulkRequestData data);
-
-      [Post("/api/sync/bulk_patch_item")]
-      Task<BulkResponse> BulkUpdateSecrets(BulkRequestData data);
-
-      [Post("/api/sync/bulk_delete_item")]
-      Task<BulkResponse> BulkDeleteSecrets(BulkRequestData data);
-   }
-}

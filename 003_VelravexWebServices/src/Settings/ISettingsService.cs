@@ -36,9 +36,12 @@ namespace Velravex.WebServices.Settings
 
 namespace Velravex.WebServices.Settings
 {
+   /// <summary>
+   /// The double slash in the route is kept as written.
+   /// </summary>
    public interface ISettingsService
    {
-      [Post("/api/v1/send_links")]
-      Task<Response> SendEmailWithMobileDownloadLinks(MobileLinksRequest request, CancellationToken cancellationToken);
+      [Post("/api/v1//settings/email-download-mobile-apps")]
+      Task<Response> SendEmailWithMobileDownloadLinks([Body] MobileLinksRequest request, CancellationToken cancellationToken = default);
    }
 }

@@ -60,12 +60,15 @@ namespace Velravex.WebServices.Support
 
 namespace Velravex.WebServices.Support
 {
+   /// <summary>
+   /// Both calls return UploadUrlResponse, including SendReport.
+   /// </summary>
    public interface ISupportService
    {
-      [Post("/upload/generate_upload_url")]
-      Task<UploadUrlResponse> GenerateUploadUrl(UploadUrlData data);
+      [Post("/api/v1/support/upload-url")]
+      Task<UploadUrlResponse> GenerateUploadUrl([Body] UploadUrlData data);
 
-      [Post("/support/send")]
-      Task<UploadUrlResponse> SendReport(ReportData secret);
+      [Post("/api/v1/support/report")]
+      Task<UploadUrlResponse> SendReport([Body] ReportData secret);
    }
 }

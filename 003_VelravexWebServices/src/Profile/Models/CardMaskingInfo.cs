@@ -5,7 +5,7 @@ namespace Velravex.WebServices.Profile.Models
     /// <summary>
     /// Card masking state nested inside UpdateCardMaskingInfoRequest.
     /// </summary>
-    public class CardMaskingInfo
+    public partial class CardMaskingInfo
     {
         [JsonPropertyName("account_id")]
         public string AccountId { get; set; }

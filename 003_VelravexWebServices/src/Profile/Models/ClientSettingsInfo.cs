@@ -6,7 +6,7 @@ namespace Velravex.WebServices.Profile.Models;
 /// Default client feature toggles, sent nested under "client_settings". Each non-nullable bool is
 /// always serialized, so an unset flag is sent as false.
 /// </summary>
-public class ClientSettingsInfo : UpdateInfoBase
+public partial class ClientSettingsInfo : UpdateInfoBase
 {
     /// <summary>
     /// The property name is misspelled but the wire name is correct; renaming the property is safe.

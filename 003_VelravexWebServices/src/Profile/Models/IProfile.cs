@@ -3,13 +3,13 @@ using Refit;
 
 namespace Velravex.WebServices.Profile.Models
 {
-   public class CardMaskingInfo
+   public partial class CardMaskingInfo
    {
       [JsonPropertyName("enabled")]
       public bool IsCardMaskingEnabled { get; set; }
    }
 
-   public class ClientSettingsInfo
+   public partial class ClientSettingsInfo
    {
       [JsonPropertyName("lastMinor")]
       public string LastMinor { get; set; }
