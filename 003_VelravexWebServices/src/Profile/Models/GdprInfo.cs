@@ -3,8 +3,13 @@ using System.Text.Json.Serialization;
 namespace Velravex.WebServices.Profile.Models
 {
     /// <summary>
-    /// Consent flags are nullable so that unset ones serialize as null.
+    /// Consent flags are nullable so that unset ones serialize as null. The derived payloads are
+    /// listed so that one nested in UpdateConsents keeps its own fields.
     /// </summary>
+    [JsonDerivedType(typeof(EulaInfo))]
+    [JsonDerivedType(typeof(ImportAccountsInfo))]
+    [JsonDerivedType(typeof(PrivacyPolicyInfo))]
+    [JsonDerivedType(typeof(ShareStatisticsInfo))]
     public class GdprInfo : UpdateInfoBase
     {
         [JsonPropertyName("share_anonymous_statistics")]
