@@ -31,5 +31,8 @@ app.UseRouting();
 var store = app.Services.GetRequiredService<Store>();
 ProfileRoutes.Map(app, store);
 AccountRoutes.Map(app, store);
+SyncRoutes.Map(app, store);
+DataScannerRoutes.Map(app, store);
+CardMaskRoutes.Map(app, store);
 
 app.Run();

@@ -11,8 +11,8 @@ namespace Velravex.WebServices.CardMasking
     public interface ICardMaskService
     {
         /// <summary>
-        /// The domain is sent as the whole request body, serialized as a JSON string rather than
-        /// wrapped in an object.
+        /// The domain is sent as the whole request body, as plain text rather than wrapped in an
+        /// object.
         /// </summary>
         [Post("/api/v1/cardmask/verify-request")]
         Task<Response> VerifyRequestAsync([Body] string domain, CancellationToken cancellationToken = default);
