@@ -53,9 +53,9 @@ namespace Velravex.Noise
             HashName = hash;
         }
 
-        public string Name { get; }
+        internal string Name { get; }
 
-        public PatternModifiers Modifiers { get; }
+        internal PatternModifiers Modifiers { get; }
 
         internal HandshakePattern Pattern { get; }
 
