@@ -70,17 +70,7 @@ namespace Velravex.Noise
         public (int length, byte[] messageBuffer, Transport transport) WriteMessage(ReadOnlySpan<byte> payload, Span<byte> messageBuffer)
         {
             var tokens = NextTokens(true);
-            var size = MessageSize(tokens, payload.Length);
-
-            if (size > Protocol.MaxMessageLength)
-            {
-                throw new ArgumentException(string.Format("Message must be at most {0} bytes in length, {1} bytes needed", Protocol.MaxMessageLength, size));
-            }
-
-            if (messageBuffer.Length < size)
-            {
-                throw new ArgumentException(string.Format("Message buffer must be at least {0} bytes in length, {1} bytes given", size, messageBuffer.Length));
-            }
+            Protocol.CheckWrite(MessageSize(tokens, payload.Length), messageBuffer.Length);
 
             var written = 0;
 
@@ -112,17 +102,7 @@ namespace Velravex.Noise
         public (int length, byte[] messageBuffer, Transport transport) ReadMessage(ReadOnlySpan<byte> message, Span<byte> payloadBuffer)
         {
             var tokens = NextTokens(false);
-            var overhead = MessageSize(tokens, 0);
-
-            if (message.Length > Protocol.MaxMessageLength || message.Length < overhead)
-            {
-                throw new ArgumentException(string.Format("Message must be {0} to {1} bytes in length, {2} bytes given", overhead, Protocol.MaxMessageLength, message.Length));
-            }
-
-            if (payloadBuffer.Length < message.Length - overhead)
-            {
-                throw new ArgumentException(string.Format("Payload buffer must be at least {0} bytes in length, {1} bytes given", message.Length - overhead, payloadBuffer.Length));
-            }
+            Protocol.CheckRead(message.Length, MessageSize(tokens, 0), payloadBuffer.Length);
 
             var read = 0;
 

@@ -99,6 +99,39 @@ namespace Velravex.Noise
             return new Handshake(this, config);
         }
 
+        /// <summary>
+        /// A message of size bytes must fit the limit and the buffer it is written to.
+        /// </summary>
+        internal static void CheckWrite(int size, int bufferLength)
+        {
+            if (size > MaxMessageLength)
+            {
+                throw new ArgumentException(string.Format("Message must be at most {0} bytes in length, {1} bytes needed", MaxMessageLength, size));
+            }
+
+            if (bufferLength < size)
+            {
+                throw new ArgumentException(string.Format("Message buffer must be at least {0} bytes in length, {1} bytes given", size, bufferLength));
+            }
+        }
+
+        /// <summary>
+        /// A message read must hold at least its overhead, fit the limit, and leave a payload that
+        /// fits the payload buffer.
+        /// </summary>
+        internal static void CheckRead(int length, int overhead, int payloadBufferLength)
+        {
+            if (length > MaxMessageLength || length < overhead)
+            {
+                throw new ArgumentException(string.Format("Message must be {0} to {1} bytes in length, {2} bytes given", overhead, MaxMessageLength, length));
+            }
+
+            if (payloadBufferLength < length - overhead)
+            {
+                throw new ArgumentException(string.Format("Payload buffer must be at least {0} bytes in length, {1} bytes given", length - overhead, payloadBufferLength));
+            }
+        }
+
         internal Cipher CreateCipher()
         {
             return new AeadCipher(CipherName == "AESGCM");
