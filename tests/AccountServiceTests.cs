@@ -58,6 +58,7 @@ namespace Velravex.Tests
             Assert.True((await profiles.UpdateAsync(new UpdateCardMaskingInfoRequest { CardMaskingInfo = new CardMaskingInfo { AccountId = "acct", KycCheckCount = 2, IsCardMaskingEnabled = true } })).IsSuccessStatusCode);
             await profiles.UpdateAsync(new UpdateDefaultSettingsInfo { ClientSettings = new ClientSettingsInfo { IsAutoFillEnabledDefault = true, LastMinor = "3" } });
             await profiles.UpdateAsync(new UpdateConsents { ConsentShareAnonymousStatistics = 1, GdprInfo = new EulaInfo(true) });
+            await profiles.UpdateAsync(new UpdateConsents { GdprInfo = new EulaInfo(true), ConsentSource = "settings" });
 
             var response = await profiles.GetProfileAsync("partner-1");
             var profile = response.Profile;
@@ -67,6 +68,7 @@ namespace Velravex.Tests
             Assert.Equal(("acct", 2, true), (profile.CardMasking.AccountId, profile.CardMasking.KycCheckCount, profile.CardMasking.IsCardMaskingEnabled));
             Assert.Equal(("3", true), (profile.ClientSettings.LastMinor, profile.ClientSettings.IsAutoFillEnabledDefault));
             Assert.True(profile.IsTelemetryEnabled);
+            Assert.Equal(1, profile.ConsentShareAnonymousStatistics);
             Assert.True((bool)User().Profile["GDPR"]["EULA"]);
             Assert.Equal("partner-1", profile.Partner);
             Assert.Null(profile.Subscription);

@@ -36,7 +36,7 @@ public static class AccountRoutes
 
             var agent = request.Headers.UserAgent.ToString().ToLowerInvariant();
             user.DeviceCode = null;
-            user.Platforms.Add(new[] { "android", "ios", "windows", "mac os" }.FirstOrDefault(agent.Contains)?.Replace(' ', '_') ?? "web");
+            user.Platforms.Add(agent.Contains("iphone") || agent.Contains("ipad") ? "ios" : new[] { "android", "ios", "windows", "mac os" }.FirstOrDefault(agent.Contains)?.Replace(' ', '_') ?? "web");
 
             return Reply.Ok();
         });

@@ -139,9 +139,9 @@ public static class ProfileRoutes
             {
                 Merge(stored, inner);
             }
-            else
+            else if (value != null)
             {
-                target[name] = value?.DeepClone();
+                target[name] = value.DeepClone();
             }
         }
     }
