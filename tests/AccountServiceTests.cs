@@ -1,11 +1,5 @@
-using System;
 using System.Linq;
-using System.Net.Http;
 using System.Threading.Tasks;
-using Backend;
-using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Extensions.DependencyInjection;
-using Refit;
 using Velravex.WebServices.Device;
 using Velravex.WebServices.EmailMasking;
 using Velravex.WebServices.KnowledgeBase;
@@ -21,35 +15,10 @@ using Xunit;
 namespace Velravex.Tests
 {
     /// <summary>
-    /// The account-side Refit clients against the stand-in back end, hosted in-process afresh for
-    /// each test.
+    /// The account-side Refit clients against the stand-in back end.
     /// </summary>
-    public sealed class AccountServiceTests : IDisposable
+    public sealed class AccountServiceTests : BackendTests
     {
-        private readonly WebApplicationFactory<Program> backend = new WebApplicationFactory<Program>();
-
-        public void Dispose()
-        {
-            backend.Dispose();
-        }
-
-        private T Client<T>(string userAgent = null)
-        {
-            var http = backend.CreateClient();
-
-            if (userAgent != null)
-            {
-                http.DefaultRequestHeaders.UserAgent.ParseAdd(userAgent);
-            }
-
-            return RestService.For<T>(http);
-        }
-
-        private Store.User User()
-        {
-            return backend.Services.GetRequiredService<Store>().For("");
-        }
-
         [Fact]
         public async Task ProfileUpdatesShowInTheNextRead()
         {

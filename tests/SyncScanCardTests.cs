@@ -3,10 +3,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Tasks;
-using Backend;
-using Microsoft.AspNetCore.Mvc.Testing;
-using Microsoft.Extensions.DependencyInjection;
-using Refit;
 using Velravex.WebServices.CardMasking;
 using Velravex.WebServices.DataScanner;
 using Velravex.WebServices.DataScanner.Messages.Confirmations;
@@ -20,20 +16,8 @@ namespace Velravex.Tests
     /// Secrets sync, the data scanner and card masking through their Refit clients against the
     /// stand-in back end and the breach catalog of its data file.
     /// </summary>
-    public sealed class SyncScanCardTests : IDisposable
+    public sealed class SyncScanCardTests : BackendTests
     {
-        private readonly WebApplicationFactory<Program> backend = new WebApplicationFactory<Program>();
-
-        public void Dispose()
-        {
-            backend.Dispose();
-        }
-
-        private T Client<T>()
-        {
-            return RestService.For<T>(backend.CreateClient());
-        }
-
         [Fact]
         public async Task SecretsSyncByRevision()
         {
@@ -73,7 +57,7 @@ namespace Velravex.Tests
             Assert.False((await scanner.AddEmailToMonitoringAsync(new AddEmailToMonitoringRequest { Email = "Alice@example.com" }, user)).IsSuccessStatusCode);
             await scanner.RequestConfirmationEmail("Alice@example.com", user);
             Assert.False((await scanner.SendConfirmationCode(new ConfirmationCodeRequest { Email = "Alice@example.com", Code = "wrong" }, user)).IsSuccessStatusCode);
-            var code = backend.Services.GetRequiredService<Store>().For(user).ConfirmationCodes["Alice@example.com"];
+            var code = User(user).ConfirmationCodes["Alice@example.com"];
             Assert.True((await scanner.SendConfirmationCode(new ConfirmationCodeRequest { Email = "Alice@example.com", Code = code }, user)).IsSuccessStatusCode);
             Assert.True((await scanner.AddEmailToMonitoringAsync(new AddEmailToMonitoringRequest { Email = "Alice@example.com" }, user)).IsSuccessStatusCode);
 
