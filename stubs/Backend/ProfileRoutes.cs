@@ -129,7 +129,8 @@ public static class ProfileRoutes
     }
 
     /// <summary>
-    /// Nested objects merge; any other value replaces the stored one.
+    /// Nested objects merge; a null leaves the stored value as it is, and any other value
+    /// replaces it.
     /// </summary>
     private static void Merge(JsonObject target, JsonObject source)
     {
