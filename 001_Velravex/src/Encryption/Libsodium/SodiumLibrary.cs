@@ -58,7 +58,7 @@ namespace Velravex.Encryption.Libsodium
         /// </summary>
         [DllImport(Name, CallingConvention = CallingConvention.Cdecl)]
         internal static extern int crypto_pwhash(
-            byte[] buffer, long bufferLen, byte[] password, long passwordLen, byte[] salt, long opsLimit, int memLimit, int alg
+            byte[] buffer, long bufferLen, byte[] password, long passwordLen, byte[] salt, long opsLimit, long memLimit, int alg
         );
 
         [DllImport(Name, CallingConvention = CallingConvention.Cdecl)]
