@@ -1,5 +1,5 @@
 // Stands in for the product's back end, which can't be had here: a minimal API that serves the
-// routes of the Refit clients in 003_VelravexWebServices, with its state in memory. Mail it would
+// routes of the Refit clients in Velravex.WebServices, with its state in memory. Mail it would
 // send goes to the console log. Start it with
 //   dotnet run --project stubs/Backend --urls http://127.0.0.1:5080
 using Backend;
