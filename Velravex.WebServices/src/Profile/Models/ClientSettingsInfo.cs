@@ -8,11 +8,8 @@ namespace Velravex.WebServices.Profile.Models;
 /// </summary>
 public partial class ClientSettingsInfo : UpdateInfoBase
 {
-    /// <summary>
-    /// The property name is misspelled but the wire name is correct; renaming the property is safe.
-    /// </summary>
     [JsonPropertyName("is_masked_card_enabled_default")]
-    public bool IsCardMaskindEnabledDefault { get; set; }
+    public bool IsCardMaskingEnabledDefault { get; set; }
 
     [JsonPropertyName("is_mask_account_enabled_default")]
     public bool IsMaskAccountEnabledDefault { get; set; }
