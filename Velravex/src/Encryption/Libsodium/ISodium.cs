@@ -296,7 +296,7 @@ namespace Velravex.Encryption.Libsodium
         {
             if (recipientPublicKey.Length != crypto_box_PUBLICKEYBYTES)
             {
-                throw new CryptographicException(string.Format("Recipient public key must be {0} bytes in length, {1} bytes given", crypto_secretbox_KEYBYTES, recipientPublicKey.Length));
+                throw new CryptographicException(string.Format("Recipient public key must be {0} bytes in length, {1} bytes given", crypto_box_PUBLICKEYBYTES, recipientPublicKey.Length));
             }
 
             var cipherText = new byte[message.Length + crypto_box_SEALBYTES];
@@ -354,7 +354,7 @@ namespace Velravex.Encryption.Libsodium
                 throw new CryptographicException(string.Format("Key must be {0} bytes in length, {1} bytes given", crypto_auth_KEYBYTES, key.Length));
             }
 
-            var signature = new byte[crypto_auth_KEYBYTES];
+            var signature = new byte[crypto_auth_BYTES];
 
             var ret = SodiumLibrary.crypto_auth(signature, message, message.Length, key);
 
