@@ -12,6 +12,6 @@ namespace Velravex.WebServices.Newsletter
         /// The Application-Type header defaults to "velravex"; other callers pass their own value.
         /// </summary>
         [Patch("/api/v1/newsletter/subscription")]
-        Task<Response> UpdateAsync([Body] UpdateNewsletterInfo profileInfo, [Header("Application-Type")]string applicationType = "velravex");
+        Task<Response> UpdateAsync([Body] UpdateNewsletterInfo newsletterInfo, [Header("Application-Type")]string applicationType = "velravex");
     }
 }

@@ -69,6 +69,6 @@ namespace Velravex.WebServices.Support
       Task<UploadUrlResponse> GenerateUploadUrl([Body] UploadUrlData data);
 
       [Post("/api/v1/support/report")]
-      Task<UploadUrlResponse> SendReport([Body] ReportData secret);
+      Task<UploadUrlResponse> SendReport([Body] ReportData report);
    }
 }

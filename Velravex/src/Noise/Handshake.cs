@@ -67,7 +67,7 @@ namespace Velravex.Noise
             Initialize(protocol, config);
         }
 
-        public (int length, byte[] messageBuffer, Transport transport) WriteMessage(ReadOnlySpan<byte> payload, Span<byte> messageBuffer)
+        public (int length, byte[] handshakeHash, Transport transport) WriteMessage(ReadOnlySpan<byte> payload, Span<byte> messageBuffer)
         {
             var tokens = NextTokens(true);
             Protocol.CheckWrite(MessageSize(tokens, payload.Length), messageBuffer.Length);
@@ -99,7 +99,7 @@ namespace Velravex.Noise
             return Next(written);
         }
 
-        public (int length, byte[] messageBuffer, Transport transport) ReadMessage(ReadOnlySpan<byte> message, Span<byte> payloadBuffer)
+        public (int length, byte[] handshakeHash, Transport transport) ReadMessage(ReadOnlySpan<byte> message, Span<byte> payloadBuffer)
         {
             var tokens = NextTokens(false);
             Protocol.CheckRead(message.Length, MessageSize(tokens, 0), payloadBuffer.Length);

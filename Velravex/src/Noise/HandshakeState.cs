@@ -17,12 +17,12 @@ namespace Velravex.Noise
         /// </summary>
         void Fallback(Protocol protocol, ProtocolConfig config);
 
-        (int length, byte[] messageBuffer, Transport transport) WriteMessage(
+        (int length, byte[] handshakeHash, Transport transport) WriteMessage(
             ReadOnlySpan<byte> payload,
             Span<byte> messageBuffer
         );
 
-        (int length, byte[] messageBuffer, Transport transport) ReadMessage(
+        (int length, byte[] handshakeHash, Transport transport) ReadMessage(
             ReadOnlySpan<byte> message,
             Span<byte> payloadBuffer
         );
